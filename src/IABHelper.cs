@@ -3,6 +3,7 @@ using Soomla.Store;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using velsazo.iap;
 
 public class IABHelper : MonoBehaviour {
     void Start() {
