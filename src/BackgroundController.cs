@@ -91,9 +91,9 @@ public class BackgroundController : MonoBehaviour {
 			{
 				m_backgroundTileLineList.Remove(tilesLine);
 				Destroy(tilesLine) ;
-				m_currentLine ++;
 				// The new line is added at the end of the list, so this same loop checks it too.
 				GenerateBackgroundLine(m_currentLine);
+				m_currentLine ++;
 			}
 			else
 			{
