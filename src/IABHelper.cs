@@ -7,8 +7,8 @@ using velsazo.iap;
 
 public class IABHelper : MonoBehaviour {
     void Start() {
-        // Only the remove-ads item changes state, and only by turning ads off; every other item id
-        // is ignored.
+        // Only the remove-ads item changes state: a purchase turns ads off and a refund turns them
+        // back on; every other item id is ignored.
         SoomlaStore.Initialize(new MyStoreAssets());
         StoreEvents.OnItemPurchased += OnItemPurcharsed;
         StoreEvents.OnMarketRefund += OnMarketRefund;
@@ -36,8 +36,6 @@ public class IABHelper : MonoBehaviour {
 
     public void RemoveAds()
     {
-        // Both calls use the same remove-ads product id and item id.
-        SoomlaStore.BuyMarketItem("com.velsazo.fireball.removeads", "REMOVE_ADS");
         SoomlaStore.BuyMarketItem("com.velsazo.fireball.removeads", "REMOVE_ADS");
     }
 
@@ -65,7 +63,7 @@ public class IABHelper : MonoBehaviour {
     }
 
     /// <summary>
-    /// Uses the same CanAfford check and item id as the purchase handler, and also turns ads off.
+    /// Uses the same CanAfford check and item id as the purchase handler; a refund turns ads back on.
     /// </summary>
     public void OnMarketRefund(PurchasableVirtualItem pvi)
     {
@@ -75,7 +73,7 @@ public class IABHelper : MonoBehaviour {
             {
                 case "com.velsazo.fireball.removeads":
                     {
-                        VelsazoLib.Instance.SetHasAdmob(false);
+                        VelsazoLib.Instance.SetHasAdmob(true);
                     }
                     break;
             }
