@@ -24,9 +24,9 @@ public class ParseHelper : MonoBehaviour {
 		// The callback runs inside the task continuation, not in this call.
 		query.FirstAsync().ContinueWith(t =>
 		{
-			ParseObject obj = t.Result;
-			// A query with no match, or a null callback, produces no call at all.
-			if (obj != null && pCallback != null) {
+			ParseObject obj = t.IsFaulted ? null : t.Result;
+			// A failed query, or one with no match, calls back with null; a null callback produces no call.
+			if (pCallback != null) {
 				pCallback.Invoke(obj);
 			}
 		});

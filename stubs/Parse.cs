@@ -63,7 +63,8 @@ namespace Parse
 
 		public Task<ParseObject> FirstAsync()
 		{
-			return Task.FromResult(ParseObject.First(m_match));
+			ParseObject lFound = ParseObject.First(m_match);
+			return lFound != null ? Task.FromResult(lFound) : Task.FromException<ParseObject>(new System.Exception("no results matched the query"));
 		}
 	}
 }

@@ -60,7 +60,7 @@ public class ParseHelperTests
 	}
 
 	[Fact]
-	public async Task GetDataParseCallsBackOnlyWithAMatch()
+	public async Task GetDataParseCallsBackWithTheMatchOrNull()
 	{
 		ParseObject lSaved = new ParseObject("Level");
 		lSaved["name"] = "first";
@@ -71,7 +71,7 @@ public class ParseHelperTests
 		{
 			await Task.Factory.StartNew(() => lHelper.GetDataParse("Level", "name", lName, lFound.Add), CancellationToken.None, TaskCreationOptions.None, new InlineScheduler());
 		}
-		Assert.Same(lSaved, Assert.Single(lFound));
+		Assert.Equal(new[] { null, lSaved }, lFound);
 	}
 }
 
