@@ -10,7 +10,7 @@ public class IABHelper : MonoBehaviour {
         // Only the remove-ads item changes state: a purchase turns ads off and a refund turns them
         // back on; every other item id is ignored.
         SoomlaStore.Initialize(new MyStoreAssets());
-        StoreEvents.OnItemPurchased += OnItemPurcharsed;
+        StoreEvents.OnItemPurchased += OnItemPurchased;
         StoreEvents.OnMarketRefund += OnMarketRefund;
     }
 
@@ -47,7 +47,7 @@ public class IABHelper : MonoBehaviour {
     /// <summary>
     /// Runs for every purchase. The item must still pass CanAfford before its id is checked.
     /// </summary>
-    private void OnItemPurcharsed(PurchasableVirtualItem pvi, string message)
+    private void OnItemPurchased(PurchasableVirtualItem pvi, string message)
     {
         if (pvi.CanAfford())
         {
