@@ -166,7 +166,7 @@ public class AmazonIABHelper : MonoBehaviour
 		}
 	}
 
-	void EventHandler(GetUserDataResponse args)
+	void GetUserDataResponseEventHandle(GetUserDataResponse args)
 	{
 		// Get the request ID from the event object
 		string requestId = args.RequestId;
